@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class MiniGame : MonoBehaviour
 {
 
-    GameObject baloon;
+    public GameObject baloon;
 
     string[] gameObjectsNamesUsedInMiniGame = new string[]{"NON VR PLAYER", "SyraNexCamera","Scene", "MusicGO" };
     // Use this for initialization
@@ -42,6 +42,7 @@ public class MiniGame : MonoBehaviour
                     go.SetActive(false);
             }
         }
+        CreateBaloon();
     }
 
     void CreateBaloon()

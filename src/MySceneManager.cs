@@ -75,7 +75,7 @@ public static class MySceneManager
     }
     public static void LoadMenuScene()
     {
-        MySceneManager.LoadSceneWithLoadingSplash(LEVEL_PRE_PREFICS + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name[LEVEL_PRE_PREFICS.Length] + LEVEL_POST_PREFICS);
+        MySceneManager.LoadSceneWithLoadingSplash(LEVEL_PRE_PREFICS + LevelManager.Instance.thisScene.name[LEVEL_PRE_PREFICS.Length] + LEVEL_POST_PREFICS);
     }
 
     public static void LoadLevelScene(int packID, int levelID)

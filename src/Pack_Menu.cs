@@ -70,10 +70,10 @@ public class Pack_Menu : MonoBehaviour
         scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(1) + 9);
         LockingPack(pack2GO, scoreStars);
 
-        scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(1) + 19);
+        scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(2) + 19);
         LockingPack(pack3GO, scoreStars);
 
-        scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(2) + 19);
+        scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(3) + 19);
         LockingPack(pack4GO, scoreStars);
 
 
