@@ -95,22 +95,22 @@ public class IAPManagerSyranex : MonoBehaviour
         print("ProcessPurchase Start");
         if (result.isSuccess)
         {
-            if (string.Equals(result.purchase.SKU, LEVEL2, System.StringComparison.Ordinal))
+            if (string.Equals(result.purchase.SKU, LEVEL2, System.StringComparison.Ordinal) || string.Equals(result.purchase.SKU, LEVEL2_DIS, System.StringComparison.Ordinal))
             {
                 SaveManager.SetLevelBoughtStatus(2, true);
                 PurchaseMenuManager.Instance.Bought();
             }
-            else if (string.Equals(result.purchase.SKU, LEVEL3, System.StringComparison.Ordinal))
+            else if (string.Equals(result.purchase.SKU, LEVEL3, System.StringComparison.Ordinal) || string.Equals(result.purchase.SKU, LEVEL3_DIS, System.StringComparison.Ordinal))
             {
                 SaveManager.SetLevelBoughtStatus(3, true);
                 PurchaseMenuManager.Instance.Bought();
             }
-            else if (string.Equals(result.purchase.SKU, LEVEL4, System.StringComparison.Ordinal))
+            else if (string.Equals(result.purchase.SKU, LEVEL4, System.StringComparison.Ordinal) || string.Equals(result.purchase.SKU, LEVEL4_DIS, System.StringComparison.Ordinal))
             {
                 SaveManager.SetLevelBoughtStatus(4, true);
                 PurchaseMenuManager.Instance.Bought();
             }
-            else if (string.Equals(result.purchase.SKU, ALL_LEVELS, System.StringComparison.Ordinal))
+            else if (string.Equals(result.purchase.SKU, ALL_LEVELS, System.StringComparison.Ordinal) || string.Equals(result.purchase.SKU, ALL_LEVELS_DIS, System.StringComparison.Ordinal))
             {
                 SaveManager.SetLevelBoughtStatus(2, true);
                 SaveManager.SetLevelBoughtStatus(3, true);
