@@ -94,7 +94,7 @@ public static class Scenes
         }
     }
 
-    public static void Localization()
+    static void Localization()
     {
         LocalizationManager localization = Add<LocalizationManager>("LocalizationManager");
         localization.englishFont = englishFont;

@@ -59,17 +59,19 @@ public class StartTests
         Assert.Equal("main_menu", SceneManager.GetActiveScene().name);
     }
 
-    [Theory]
-    [InlineData("LoadCredits", "credits")]
-    [InlineData("LoadPack1", "level1_menu")]
-    [InlineData("LoadPack4", "level4_menu")]
-    public void MainMenuButtonsLoadTheirSceneUnderTheLoadingOverlay(string button, string scene)
+    [Fact]
+    public void MainMenuButtonsLoadTheirSceneUnderTheLoadingOverlay()
     {
-        Game.Start();
-        GameObject.Find("MainMenu").SendMessage(button);
-        Assert.Same(Camera.main.transform, GameObject.Find("BlackSprite(Clone)").transform.parent);
-        Engine.RunFrame();
-        Assert.Equal(scene, SceneManager.GetSceneAt(0).name);
+        string[] buttons = { "LoadCredits", "LoadPack1", "LoadPack2", "LoadPack3", "LoadPack4" };
+        string[] scenes = { "credits", "level1_menu", "level2_menu", "level3_menu", "level4_menu" };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            Game.Start();
+            GameObject.Find("MainMenu").SendMessage(buttons[i]);
+            Assert.Same(Camera.main.transform, GameObject.Find("BlackSprite(Clone)").transform.parent);
+            Engine.RunFrame();
+            Assert.Equal(scenes[i], SceneManager.GetSceneAt(0).name);
+        }
     }
 
     static bool Locked(string item) { return GameObject.Find(item).transform.FindChild("locked").gameObject.activeInHierarchy; }
