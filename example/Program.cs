@@ -1,6 +1,6 @@
 // The example: plays Unity's part on the game's main path, once, and prints what each screen shows.
 // It loads build scene 0, runs frames, and presses the menus' buttons with SendMessage, as Unity's UI would.
-// Nothing is bought here. Run with LANG=ru_RU.UTF-8 for the Russian texts.
+// Nothing is bought here. Run with LANG=ru_RU.UTF-8 or zh_CN.UTF-8 for the Russian or Chinese texts.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;

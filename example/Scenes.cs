@@ -8,6 +8,7 @@ public static class Scenes
 {
     static readonly Font englishFont = new Font { name = "English font" };
     static readonly Font russianFont = new Font { name = "Russian font" };
+    static readonly Font chinaFont = new Font { name = "Chinese font" };
 
     public static void Build(Scene scene, LoadSceneMode mode)
     {
@@ -99,6 +100,7 @@ public static class Scenes
         LocalizationManager localization = Add<LocalizationManager>("LocalizationManager");
         localization.englishFont = englishFont;
         localization.russianFont = russianFont;
+        localization.chinaFont = chinaFont;
     }
 
     // The headset's camera rig, kept across scenes, with the main camera that throws the balls.

@@ -9,7 +9,7 @@ public class LocalizationManager : MonoBehaviour
     private static LocalizationManager inctance;
     static string RUSSIA = "russian";
     static string ENGLISH = "english";
-    static string CHINA = "china";
+    static string CHINA = "chinese";
     static string DEFAULT = "default";
 
     static string LANGUAGE = "language";

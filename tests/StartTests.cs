@@ -42,6 +42,10 @@ public class StartTests
         Assert.Equal("You lose", localization.GetText("lose_title"));
         Assert.Same(localization.englishFont, localization.GetFont());
         Assert.Equal("error", localization.GetText("no_such_text"));
+
+        Game.Start(culture: "zh-CN");
+        Assert.Equal("你输了", LocalizationManager.Inctance.GetText("lose_title"));
+        Assert.Same(LocalizationManager.Inctance.chinaFont, LocalizationManager.Inctance.GetFont());
     }
 
     [Fact]
