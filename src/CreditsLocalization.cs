@@ -29,42 +29,17 @@ public class CreditsLocalization : LocalozationBase
         thanksTitle.font = lm.GetFont();
         thanksList.font = lm.GetFont();
 
-        kostyaTitle.font = lm.GetFont();
-        kostyaName.font = lm.GetFont();
-        kostyaLink.font = lm.GetFont();
-        borisTitle.font = lm.GetFont();
-        borisName.font = lm.GetFont();
-        borisLink.font = lm.GetFont();
-        davidTitle.font = lm.GetFont();
-        kdavidName.font = lm.GetFont();
-        davidLink.font = lm.GetFont();
-        thanksTitle.font = lm.GetFont();
-        thanksList.font = lm.GetFont();
-
-        kostyaTitle.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + TITLE); ;
-        kostyaName.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + NAME); ;
-        kostyaLink.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + LINK); ;
-        borisTitle.text = lm.GetText(CREDITS + SEP + BORIS + SEP + TITLE); ;
-        borisName.text = lm.GetText(CREDITS + SEP + BORIS + SEP + NAME); ;
-        borisLink.text = lm.GetText(CREDITS + SEP + BORIS + SEP + LINK); ;
-        davidTitle.text = lm.GetText(CREDITS + SEP + DAVID + SEP + TITLE); ;
-        kdavidName.text = lm.GetText(CREDITS + SEP + DAVID + SEP + NAME); ;
-        davidLink.text = lm.GetText(CREDITS + SEP + DAVID + SEP + LINK); ;
-        thanksTitle.text = lm.GetText(CREDITS + SEP + THANKS + SEP + TITLE); ;
-        thanksList.text = lm.GetText(CREDITS + SEP + THANKS + SEP + LIST); ;
-
-
-        kostyaTitle.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + TITLE); ;
-        kostyaName.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + NAME); ;
-        kostyaLink.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + LINK); ;
-        borisTitle.text = lm.GetText(CREDITS + SEP + BORIS + SEP + TITLE); ;
-        borisName.text = lm.GetText(CREDITS + SEP + BORIS + SEP + NAME); ;
-        borisLink.text = lm.GetText(CREDITS + SEP + BORIS + SEP + LINK); ;
-        davidTitle.text = lm.GetText(CREDITS + SEP + DAVID + SEP + TITLE); ;
-        kdavidName.text = lm.GetText(CREDITS + SEP + DAVID + SEP + NAME); ;
-        davidLink.text = lm.GetText(CREDITS + SEP + DAVID + SEP + LINK); ;
-        thanksTitle.text = lm.GetText(CREDITS + SEP + THANKS + SEP + TITLE); ;
-        thanksList.text = lm.GetText(CREDITS + SEP + THANKS + SEP + LIST); ;
+        kostyaTitle.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + TITLE);
+        kostyaName.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + NAME);
+        kostyaLink.text = lm.GetText(CREDITS + SEP + KOSTYA + SEP + LINK);
+        borisTitle.text = lm.GetText(CREDITS + SEP + BORIS + SEP + TITLE);
+        borisName.text = lm.GetText(CREDITS + SEP + BORIS + SEP + NAME);
+        borisLink.text = lm.GetText(CREDITS + SEP + BORIS + SEP + LINK);
+        davidTitle.text = lm.GetText(CREDITS + SEP + DAVID + SEP + TITLE);
+        kdavidName.text = lm.GetText(CREDITS + SEP + DAVID + SEP + NAME);
+        davidLink.text = lm.GetText(CREDITS + SEP + DAVID + SEP + LINK);
+        thanksTitle.text = lm.GetText(CREDITS + SEP + THANKS + SEP + TITLE);
+        thanksList.text = lm.GetText(CREDITS + SEP + THANKS + SEP + LIST);
 
     }
 
