@@ -46,12 +46,12 @@ public class LocalizationManager : MonoBehaviour
         xmlDocument.LoadXml(asset.text);
 
         language = Application.systemLanguage.ToString().ToLower();
-        var languages = xmlDocument.GetElementsByTagName(LANGUAGE).Cast<XmlNode>().Where(node => node.Attributes["id"].Value.ToString().ToLower().Equals(language.ToLower())).ToArray();
+        var languages = xmlDocument.GetElementsByTagName(LANGUAGE).Cast<XmlNode>().Where(node => node.Attributes["id"].Value.ToLower().Equals(language.ToLower())).ToArray();
 
         if (languages.Length <= 0)
         {
             language = ENGLISH;
-            languages = xmlDocument.GetElementsByTagName(LANGUAGE).Cast<XmlNode>().Where(node => node.Attributes["id"].Value.ToString().ToLower().Equals(ENGLISH)).ToArray();
+            languages = xmlDocument.GetElementsByTagName(LANGUAGE).Cast<XmlNode>().Where(node => node.Attributes["id"].Value.ToLower().Equals(ENGLISH)).ToArray();
         }
 
         foreach (XmlNode word in languages[0].ChildNodes)
