@@ -22,8 +22,7 @@ public class MenuManager : MonoBehaviour
     {
         if (init == false)
         {
-            Scene scene;
-            scene = SceneManager.GetSceneByName(roomSceneName);
+            Scene scene = SceneManager.GetSceneByName(roomSceneName);
 
             if (scene.isLoaded)
             {

@@ -66,8 +66,7 @@ public class Pack_Menu : MonoBehaviour
 
 
 
-        int scoreStars;
-        scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(1) + 9);
+        int scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(1) + 9);
         LockingPack(pack2GO, scoreStars);
 
         scoreStars = SaveManager.LoadLevelStars(MySceneManager.GetBuildIndexOfFirstLevel(2) + 19);
